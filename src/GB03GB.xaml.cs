@@ -8,7 +8,6 @@ using System.Windows.Controls;
 using ReflectionStudio.Core.Database;
 using ReflectionStudio.Core.Events;
 using ReflectionStudio.Components.UserControls;
-using ReflectionStudio.Components.Buttons;
 using ReflectionStudio.Core.Helpers;
 
 using System.Data.OracleClient;

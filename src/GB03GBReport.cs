@@ -74,9 +74,8 @@ namespace WPFExcelReport
             exAgent.Company = "";
             exAgent.strExcelFile = strExcelFile;
 
-            // Month and day are not zero-padded, so 5 January 2024 gives 202415; different dates
-            // can give the same sheet name.
-            string strDateTime = System.DateTime.Now.Year.ToString() + System.DateTime.Now.Month.ToString() + System.DateTime.Now.Day.ToString();
+            // Month and day are zero-padded (yyyyMMdd), so each date gives its own sheet name.
+            string strDateTime = System.DateTime.Now.ToString("yyyyMMdd");
             strSheetName = "Warehouse\\"+"纱线库存报表" + strDateTime + ".xls";
             // The time has its colons removed, so 9:05 AM becomes 905 AM, with the exact form set
             // by the current culture.
