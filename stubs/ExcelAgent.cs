@@ -1,6 +1,5 @@
 // Stand-in for the Excel agent, which drives Excel: it writes real .xls workbooks with NPOI (HSSF).
 // A Windows path C:\a\b is read as a/b below the current folder.
-using System;
 using System.IO;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
@@ -39,9 +38,9 @@ namespace AgentXLS
         {
             IRow sheetRow = sheet.GetRow(row - 1) ?? sheet.CreateRow(row - 1);
             ICell cell = sheetRow.GetCell(col - 1) ?? sheetRow.CreateCell(col - 1);
-            if (value is double || value is decimal || value is long || value is int)
+            if (value is double)
             {
-                cell.SetCellValue(Convert.ToDouble(value));
+                cell.SetCellValue((double)value);
             }
             else
             {
