@@ -71,21 +71,28 @@ namespace WPFExcelReport
             strExcelFile = "ZENVAREL\\ZENVARELSummaryReport.xls";
             string ExcelFileName = "C:\\intex.w\\Report\\" + strExcelFile;
             exAgent.Open(ExcelFileName);
-            exAgent.Company = "";
-            exAgent.strExcelFile = strExcelFile;
-
-            // Month and day are zero-padded (yyyyMMdd), so each date gives its own sheet name.
-            string strDateTime = System.DateTime.Now.ToString("yyyyMMdd");
-            strSheetName = "Warehouse\\"+"纱线库存报表" + strDateTime + ".xls";
-            // The time has its colons removed, so 9:05 AM becomes 905 AM, with the exact form set
-            // by the current culture.
-            strFileTime = System.DateTime.Now.ToShortTimeString().Replace(":", "");
-            exAgent.CreateNewSheet(strSheetName, strTempName, strFileTime, "", "");
-            // The data is written into the sheet starting at 2, 1.
-            FillInData(columns, dsSource.Tables["YARN_INVENTORY"], 2, 1);
-            if (exAgent != null)
+            // Close runs even when the sheet or the data fails, so the workbook is not left held.
+            try
             {
-                exAgent.Save("");
+                exAgent.Company = "";
+                exAgent.strExcelFile = strExcelFile;
+
+                // Month and day are zero-padded (yyyyMMdd), so each date gives its own sheet name.
+                string strDateTime = System.DateTime.Now.ToString("yyyyMMdd");
+                strSheetName = "Warehouse\\"+"纱线库存报表" + strDateTime + ".xls";
+                // The time has its colons removed, so 9:05 AM becomes 905 AM, with the exact form set
+                // by the current culture.
+                strFileTime = System.DateTime.Now.ToShortTimeString().Replace(":", "");
+                exAgent.CreateNewSheet(strSheetName, strTempName, strFileTime, "", "");
+                // The data is written into the sheet starting at 2, 1.
+                FillInData(columns, dsSource.Tables["YARN_INVENTORY"], 2, 1);
+                if (exAgent != null)
+                {
+                    exAgent.Save("");
+                }
+            }
+            finally
+            {
                 exAgent.Close();
             }
         }
