@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.Data.OracleClient;
 using System.IO;
@@ -17,7 +16,7 @@ static class StockDb
     }
 
     /// <summary>GB03GBData as SetUp makes it, over rows of stores A1, JS and 12.</summary>
-    public static GB03GBData Data(Dictionary<string, object> dicParamater = null)
+    public static GB03GBData Data()
     {
         string connection = "Data Source=" + Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".db");
         IntexReptServBLClient proxy = new IntexReptServBLClient(connection);
@@ -45,7 +44,7 @@ static class StockDb
                 insert.ExecuteNonQuery();
             }
         }
-        GB03GBData data = dicParamater == null ? new GB03GBData() : new GB03GBData(dicParamater);
+        GB03GBData data = new GB03GBData();
         data.OracleDB = new OracleConnection();
         data.proxy = proxy;
         return data;
