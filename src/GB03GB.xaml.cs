@@ -166,7 +166,7 @@ namespace WPFExcelReport
         {
             try
             {
-                DataSet resultset = new DataSet();
+                DataSet resultset;
                 using (LongOperation lo = new LongOperation(this, @"读取符合条件的记录"))
                 {
                     // BuildData returns an empty DataSet when the read fails, so the grid is then

@@ -44,7 +44,7 @@ namespace WPFExcelReport
         public DataSet BuildData(DataRow dwThis)
         {
             DataSet resultSet = new DataSet();
-            DataSet dsd = new DataSet();
+            DataSet dsd;
             try
             {
                 orlReadCommand = OracleDB.CreateCommand();
@@ -66,7 +66,6 @@ namespace WPFExcelReport
                     foreach (DataRow drTemp1 in dsd.Tables["YARN_INVENTORY"].Rows)
                     {
                         //处理中文语言
-                        StrValue2 = "";
                         StrValue2 = "BEZ";
                         // Text arrives as single-byte characters; mapping it back through
                         // ISO-8859-1 gives the raw bytes, which are then read as GB2312 so Chinese

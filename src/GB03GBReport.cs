@@ -1,6 +1,5 @@
 using System;
 using ReflectionStudio.Core.Events;
-using System.Collections;
 using System.Collections.Generic;
 using System.Data.OracleClient;
 
@@ -62,7 +61,6 @@ namespace WPFExcelReport
         /// <param name="fileType">输出的文件类型</param>
         public void REPORT2EXCEL(string fileType)
         {
-            Queue tableidlist = new Queue();
             string strSheetName = "";
             string strFileTime = "";
             string strTempName = "Warehouse_Yarn_Stock";
