@@ -61,28 +61,28 @@ namespace WPFExcelReport
                     // The table is renamed because the grid binding and the report both look it up
                     // by YARN_INVENTORY.
                     dsd.Tables[0].TableName = "YARN_INVENTORY";
-                    string strValue1, StrValue2;
+                    string strText, strColumn;
                     byte[] b;
-                    foreach (DataRow drTemp1 in dsd.Tables["YARN_INVENTORY"].Rows)
+                    foreach (DataRow drStock in dsd.Tables["YARN_INVENTORY"].Rows)
                     {
                         //处理中文语言
-                        StrValue2 = "BEZ";
+                        strColumn = "BEZ";
                         // Text arrives as single-byte characters; mapping it back through
                         // ISO-8859-1 gives the raw bytes, which are then read as GB2312 so Chinese
                         // text shows correctly.
-                        b = Encoding.GetEncoding("ISO-8859-1").GetBytes(drTemp1[StrValue2].ToString().Trim());
-                        strValue1 = Encoding.GetEncoding("gb2312").GetString(b);
-                        drTemp1[StrValue2] = strValue1;
+                        b = Encoding.GetEncoding("ISO-8859-1").GetBytes(drStock[strColumn].ToString().Trim());
+                        strText = Encoding.GetEncoding("gb2312").GetString(b);
+                        drStock[strColumn] = strText;
 
-                        StrValue2 = "SUPPLIER";
-                        b = Encoding.GetEncoding("ISO-8859-1").GetBytes(drTemp1[StrValue2].ToString().Trim());
-                        strValue1 = Encoding.GetEncoding("gb2312").GetString(b);
-                        drTemp1[StrValue2] = strValue1;
+                        strColumn = "SUPPLIER";
+                        b = Encoding.GetEncoding("ISO-8859-1").GetBytes(drStock[strColumn].ToString().Trim());
+                        strText = Encoding.GetEncoding("gb2312").GetString(b);
+                        drStock[strColumn] = strText;
 
-                        StrValue2 = "COLOR";
-                        b = Encoding.GetEncoding("ISO-8859-1").GetBytes(drTemp1[StrValue2].ToString().Trim());
-                        strValue1 = Encoding.GetEncoding("gb2312").GetString(b);
-                        drTemp1[StrValue2] = strValue1;
+                        strColumn = "COLOR";
+                        b = Encoding.GetEncoding("ISO-8859-1").GetBytes(drStock[strColumn].ToString().Trim());
+                        strText = Encoding.GetEncoding("gb2312").GetString(b);
+                        drStock[strColumn] = strText;
                     }
                 }
                 // If no table came back, resultSet stays empty and the caller shows nothing.
